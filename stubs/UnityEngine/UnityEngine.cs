@@ -167,7 +167,10 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             if (Time.frameCount % 60 == 0)
                 foreach (var r in objects.OfType<Renderer>())
-                    if (r.Look() != r.shown) Log(r.name + " " + (r.shown = r.Look()));
+                {
+                    var look = r.Look();
+                    if (look != r.shown) Log(r.name + " " + (r.shown = look));
+                }
             Time.frameCount++;
         }
 
