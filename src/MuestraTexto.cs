@@ -135,11 +135,11 @@ public class MuestraTexto : UnityEngine.MonoBehaviour
         // Caps the closing message at 0.3 brightness, which takes about 30 steps.
         if (!(incYo >= 0.3f))
         {
-            yoTexto1.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150);
-            yoTexto2.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150);
-            yoTexto3.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150);
-            yoTexto4.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150);
-            yoTexto5.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150);
+            yoTexto1.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150 / 255f);
+            yoTexto2.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150 / 255f);
+            yoTexto3.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150 / 255f);
+            yoTexto4.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150 / 255f);
+            yoTexto5.material.color = new UnityEngine.Color(incYo, incYo, incYo, 150 / 255f);
             incYo += 0.01f;
         }
         

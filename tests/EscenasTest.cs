@@ -64,6 +64,7 @@ public class EscenasTest
         Hasta(51.99f);
         Assert.Equal(fin, s.pantallaFin.material.color);
         Assert.Equal(0.3f, s.yoTexto5.material.color.r, 0.005f);
+        Assert.True(s.yoTexto5.material.color.a < 1);
         Assert.Null(Application.loadedLevelName);
         Hasta(52);
         Assert.Equal("30wallLights", Application.loadedLevelName);
