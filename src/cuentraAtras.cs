@@ -31,9 +31,9 @@ public class cuentraAtras : UnityEngine.MonoBehaviour
         {
             textoContador.material.color = new UnityEngine.Color(1, 1, 1, 1);
             textoContador.text = ("Let's start in: " + segundosContador);
-            yield return new UnityEngine.WaitForSeconds((float)1);
+            yield return new UnityEngine.WaitForSeconds(1);
             textoContador.material.color = new UnityEngine.Color(0, 0, 0, 0);
-            yield return new UnityEngine.WaitForSeconds((float)1);
+            yield return new UnityEngine.WaitForSeconds(1);
             segundosContador--;
         }
         // GO is set in the same frame as the load request, so it may be seen only briefly.
