@@ -34,16 +34,16 @@ public class MuestraTexto : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
         // Everything starts fully transparent so nothing shows during the first 10 seconds.
-        pantallaFin.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        texto1.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        texto2.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        texto3.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        texto4.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        yoTexto1.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        yoTexto2.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        yoTexto3.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        yoTexto4.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
-        yoTexto5.material.color = new UnityEngine.Color((float)0, (float)0, (float)0, (float)0);
+        pantallaFin.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        texto1.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        texto2.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        texto3.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        texto4.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        yoTexto1.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        yoTexto2.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        yoTexto3.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        yoTexto4.material.color = new UnityEngine.Color(0, 0, 0, 0);
+        yoTexto5.material.color = new UnityEngine.Color(0, 0, 0, 0);
         yield return new UnityEngine.WaitForSeconds((float)10);
         // Started by name because StopCoroutine(string) only stops coroutines started with a
         // string.
