@@ -84,7 +84,7 @@ namespace UnityEngine
         internal bool started;
         public Coroutine StartCoroutine(string name)
         {
-            var c = StartCoroutine((IEnumerator)GetType().GetMethod(name).Invoke(this, null));
+            var c = StartCoroutine((IEnumerator)Application.Call(this, name));
             c.name = name;
             return c;
         }
@@ -188,7 +188,7 @@ namespace UnityEngine
             }
         }
 
-        static object Call(MonoBehaviour b, string method) => b.GetType().GetMethod(method)?.Invoke(b, null);
+        internal static object Call(MonoBehaviour b, string method) => b.GetType().GetMethod(method)?.Invoke(b, null);
 
         static bool Ready(Coroutine c) => c.routine.Current switch
         {
